@@ -1,0 +1,17 @@
+using Android.Content;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace alvaLor
+{
+    /// <summary>
+    /// Adds nothing to PageRenderer. It only supplies the Context constructor that Android
+    /// renderers require.
+    /// </summary>
+    class ContentPageRenderer : PageRenderer
+    {
+        public ContentPageRenderer(Context context) : base(context)
+        {
+        }
+    }
+}
