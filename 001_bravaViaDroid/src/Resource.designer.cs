@@ -13,6 +13,19 @@ namespace bravaVia.Droid {
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
+		public partial class Raw {
+			
+			// aapt resource value: 0x7f060000
+			public const int beep = 2131099648;
+			
+			static Raw() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Raw() {
+			}
+		}
+		
 		public partial class Style {
 			
 			static Style() {

@@ -2,6 +2,8 @@ using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ContentPage), typeof(alvaLor.ContentPageRenderer))]
+
 namespace alvaLor
 {
     /// <summary>

@@ -4,6 +4,8 @@ using Android.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Entry), typeof(alvaLor.CustomEntryRenderer))]
+
 namespace alvaLor
 {
     public class CustomEntryRenderer : EntryRenderer

@@ -1,4 +1,5 @@
 using Android.Media;
+using bravaVia.Droid;
 using zalranexConsultasBase.Interfaces;
 using Xamarin.Forms;
 
