@@ -76,11 +76,11 @@ namespace tests
         {
             string idJugador = null;
             OneSignal.Current.IdsAvailable((id, token) => idJugador = id);
-            Assert.True((await DependencyService.Get<ISoapService>().LogIn("ana", "c1")).Error);
+            Assert.False((await DependencyService.Get<ISoapService>().LogIn("ana", "c1")).Error);
             Assert.Contains($"{Build.Serial} {idJugador} {Build.Model}", servidor.Dispositivos);
 
             var mensaje = await DependencyService.Get<ISoapService>().LogIn("ana", "mala");
-            Assert.False(mensaje.Error);
+            Assert.True(mensaje.Error);
             Assert.Contains("Usuario o clave incorrectos", mensaje.Mensaje);
         }
 

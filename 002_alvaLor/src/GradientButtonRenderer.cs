@@ -47,14 +47,14 @@ namespace alvaLor
             // still fire.
             e.Handled = false;
 
-            // Pressing dims the gradient to alpha 200 of 255, about 78% opacity. Releasing
-            // restores it to fully opaque.
+            // Pressing dims the gradient to alpha 200 of 255, about 78% opacity. Releasing or
+            // cancelling restores it to fully opaque.
             if (e.Event.Action == MotionEventActions.Down)
             {
                 _gradient.Alpha = 200;
                 Control.SetBackground(_gradient);
             }
-            else if (e.Event.Action == MotionEventActions.Up)
+            else if (e.Event.Action == MotionEventActions.Up || e.Event.Action == MotionEventActions.Cancel)
             {
                 _gradient.Alpha = 255;
                 Control.SetBackground(_gradient);

@@ -14,8 +14,8 @@ namespace alvaLor
 
         public bool PlayMp3File(string fileName)
         {
-            // Each call creates a new player for the bundled beep resource and replaces the
-            // previous reference.
+            // Each call releases the previous player and plays the bundled beep resource anew.
+            _mediaPlayer?.Release();
             _mediaPlayer = MediaPlayer.Create(Android.App.Application.Context, Resource.Raw.beep);
             _mediaPlayer.Start();
 

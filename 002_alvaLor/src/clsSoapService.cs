@@ -144,12 +144,12 @@ namespace alvaLor
                         Descripcion = deviceName
                     }, DateTime.Today.AddDays(-7));
 
-                    Msj.Error = true;
+                    Msj.Error = false;
                     Msj.Mensaje = "";
                 }
                 catch (Exception error)
                 {
-                    Msj.Error = false;
+                    Msj.Error = true;
                     Msj.Mensaje = $"{error}";
                 }
 

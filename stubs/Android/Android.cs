@@ -247,7 +247,7 @@ namespace Android.Runtime
 
 namespace Android.Widget
 {
-    public enum ToastLength { Short, Long }
+    public enum ToastLength { Long }
 
     public class Toast
     {
@@ -271,6 +271,7 @@ namespace Android.Media
         public static MediaPlayer Create(Context context, int resid) => Ultimo = new MediaPlayer { Recurso = resid };
 
         public void Start() => IsPlaying = true;
+        public void Release() { }
     }
 }
 

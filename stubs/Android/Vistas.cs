@@ -7,7 +7,7 @@ using Android.Graphics.Drawables;
 
 namespace Android.Views
 {
-    public enum MotionEventActions { Down = 0, Up = 1 }
+    public enum MotionEventActions { Down, Up, Cancel }
 
     public class MotionEvent
     {
@@ -106,7 +106,7 @@ namespace Android.Graphics
 
     public class Shader
     {
-        public enum TileMode { Clamp, Repeat, Mirror }
+        public enum TileMode { Mirror }
     }
 
     public class LinearGradient : Shader

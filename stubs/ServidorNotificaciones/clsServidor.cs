@@ -30,7 +30,6 @@ namespace ServidorNotificaciones
         void Responder(HttpListenerContext contexto)
         {
             XElement llamada = XElement.Load(contexto.Request.InputStream).Element(soap + "Body").Elements().First();
-            // Each cuenta element of the data file holds a user name and its password.
             string cuenta = string.Join(" ", llamada.Descendants(ns + "Autenticacion").First().Elements().Select(e => e.Value));
             XElement respuesta;
             if (!datos.Elements("cuenta").Any(c => c.Value == cuenta))
