@@ -73,7 +73,7 @@ namespace alvaLor
             // Colors run from StartColor to EndColor, either left to right or top to bottom.
             _gradient = new GradientDrawable(orientation, new int[] { button.StartColor.ToAndroid().ToArgb(), button.EndColor.ToAndroid().ToArgb() });
             // CornerRadius is scaled by 10. A radius of 2 gives 20 pixels.
-            _gradient.SetCornerRadius((float)button.CornerRadius * 10);
+            _gradient.SetCornerRadius(button.CornerRadius * 10);
             // A zero-width stroke draws no visible border.
             _gradient.SetStroke(0, button.StartColor.ToAndroid());
             return _gradient;

@@ -11,7 +11,7 @@ namespace alvaLor
     {
         public void closeApplication()
         {
-            var activity = (Activity)(Forms.Context);
+            var activity = (Activity)Forms.Context;
             activity.Finish();
         }
 

@@ -28,7 +28,7 @@ namespace alvaLor
             // below builds its own client anyway.
             if (App.DB != null)
             {
-                zalranexConsultasBase.Modelos.clsConfiguracion.tbConfiguracion cfg = App.DB.Configuracion.FirstOrDefault();
+                clsConfiguracion.tbConfiguracion cfg = App.DB.Configuracion.FirstOrDefault();
                 Servicio = new ServiceNotificacion
                 {
                     Url = cfg.URLServicio,
@@ -55,8 +55,8 @@ namespace alvaLor
                 Fecha = item.FechaEMail,
                 NumeroRespuesta = item.NumeroRespuesta,
                 EmailFormato = (item.EmailFormato == eFormato.HTML ? 1 : 0),
-                PermiteRespuesta = (item.PermiteRespuesta == CheckState.Checked ? 1 : 0) == 1,
-                TipoFuente = Xamarin.Forms.FontAttributes.Bold,
+                PermiteRespuesta = item.PermiteRespuesta == CheckState.Checked,
+                TipoFuente = FontAttributes.Bold,
                 Leido = false,
                 Eliminado = false
             };
@@ -73,7 +73,7 @@ namespace alvaLor
             {
                 try
                 {
-                    zalranexConsultasBase.Modelos.clsConfiguracion.tbConfiguracion cfg = App.DB.Configuracion.FirstOrDefault();
+                    clsConfiguracion.tbConfiguracion cfg = App.DB.Configuracion.FirstOrDefault();
                     Servicio = new ServiceNotificacion
                     {
                         Url = cfg.URLServicio,
@@ -125,7 +125,7 @@ namespace alvaLor
                 {
                     // These requests authenticate with the user's sign-in name and password, not
                     // the stored notification credentials.
-                    zalranexConsultasBase.Modelos.clsConfiguracion.tbConfiguracion cfg = App.DB.Configuracion.FirstOrDefault();
+                    clsConfiguracion.tbConfiguracion cfg = App.DB.Configuracion.FirstOrDefault();
                     Servicio = new ServiceNotificacion()
                     {
                         Url = cfg.URLServicio,
